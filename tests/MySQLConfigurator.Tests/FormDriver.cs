@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MySQLConfigurator.Tests
+{
+    // Starts the form as Program.Main does, in a working folder of the test's, and answers every modal box
+    // (message boxes, the open-file dialog) from a timer, keeping the text of each.
+    internal sealed class FormDriver : IDisposable
+    {
+        public readonly Main Form;
+        public readonly List<string> Boxes = new List<string>();
+        public string FileToOpen;
+        private readonly System.Windows.Forms.Timer answerer = new System.Windows.Forms.Timer { Interval = 50 };
+
+        public FormDriver(string folder)
+        {
+            Directory.SetCurrentDirectory(folder);
+            answerer.Tick += Answer;
+            answerer.Start();
+            Form = new Main();
+            Form.Show();
+        }
+
+        public void Pump(int milliseconds)
+        {
+            var until = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public void Browse(string iniFile)
+        {
+            FileToOpen = iniFile;
+            Boxes.Clear();
+            Form.btnBrowse.PerformClick();
+        }
+
+        private void Answer(object sender, EventArgs e)
+        {
+            foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f != Form && f.Visible).ToList())
+            {
+                var text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                var dialog = box.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as FileDialog;
+                Boxes.Add(text != null ? (string)text.GetValue(box) : box.Text);
+                if (dialog != null)
+                {
+                    dialog.FileName = FileToOpen;
+                }
+
+                box.DialogResult = dialog != null ? DialogResult.OK : DialogResult.Cancel;
+            }
+        }
+
+        public void Dispose()
+        {
+            answerer.Dispose();
+            Form.Dispose();
+        }
+
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "cfg-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+    }
+}
