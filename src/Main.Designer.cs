@@ -798,7 +798,7 @@ namespace MySQLConfigurator
                             exeFile = MySQL50.exeFile64Bit;
                         }
 
-                        if (exeFile.ToString().Length > 0 && !File.Exists(exeFile))
+                        if (!File.Exists(exeFile))
                         {
                             if (File.Exists(Path.Combine(iniDir, "mysql.exe")))
                             {

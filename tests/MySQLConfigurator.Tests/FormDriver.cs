@@ -50,16 +50,26 @@ namespace MySQLConfigurator.Tests
         {
             foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f != Form && f.Visible).ToList())
             {
-                var text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                var dialog = box.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as FileDialog;
-                Boxes.Add(text != null ? (string)text.GetValue(box) : box.Text);
+                var text = Field(box, "msgbox_text");
+                var dialog = Field(box, "owner") as FileDialog;
+                Boxes.Add(text != null ? (string)text : box.Text);
                 if (dialog != null)
                 {
-                    dialog.FileName = FileToOpen;
+                    // Mono's open-file dialog: type the name and press Open
+                    ((ComboBox)Field(dialog, "fileNameComboBox")).Text = FileToOpen;
+                    ((Button)Field(dialog, "openSaveButton")).PerformClick();
                 }
-
-                box.DialogResult = dialog != null ? DialogResult.OK : DialogResult.Cancel;
+                else
+                {
+                    box.DialogResult = DialogResult.Cancel;
+                }
             }
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().BaseType.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(owner)
+                ?? owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(owner);
         }
 
         public void Dispose()
