@@ -66,10 +66,19 @@ namespace MySQLConfigurator.Tests
             }
         }
 
+        // A private field of Mono's Windows Forms, declared on the object's type or one of its bases.
         private static object Field(object owner, string name)
         {
-            return owner.GetType().BaseType.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(owner)
-                ?? owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(owner);
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (field != null)
+                {
+                    return field.GetValue(owner);
+                }
+            }
+
+            return null;
         }
 
         public void Dispose()

@@ -9,6 +9,7 @@ namespace MySQLConfigurator.Tests
     internal sealed class StandInInstall : IDisposable
     {
         public const string Password = "s3cret'pw";
+        private static readonly string OriginalPath = Environment.GetEnvironmentVariable("PATH");
         public readonly string Folder = FormDriver.NewFolder();
         public readonly string Ini;
         public readonly string Rules;
@@ -24,7 +25,7 @@ namespace MySQLConfigurator.Tests
             stubs = Path.Combine(stubs, "stubs");
             Ini = Path.Combine(Folder, name, "my.ini");
             Rules = Path.Combine(Folder, "firewall-rules");
-            Environment.SetEnvironmentVariable("PATH", stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("PATH", stubs + ":" + OriginalPath);
             Environment.SetEnvironmentVariable("NET_MY_INI", Ini);
             Environment.SetEnvironmentVariable("NETSH_RULES", Rules);
             Run(Path.Combine(stubs, "setup-install"), $"\"{Path.GetDirectoryName(Ini)}\" \"{Password}\" {port}");
