@@ -416,7 +416,7 @@ namespace MySQLConfigurator
                 iniFile = MySQL846.iniFile64Bit;
                 exeFile = MySQL846.exeFile64Bit;
                 MySQLVersion = "8.4.6";
-                MySQLServiceName = "MySQL846";
+                MySQLServiceName = Directory.Exists(@"C:\mysql846") ? "MySQL846" : "MySQL84"; // a default install runs as MySQL84
                 Text = "MySQL (8.4.6) / DalreVik Configuration Utility";
             }
             else if (File.Exists(MySQL84.iniFile64Bit))
@@ -442,6 +442,14 @@ namespace MySQLConfigurator
                 MySQLVersion = "5.7";
                 MySQLServiceName = "MySQL57";
                 Text = "MySQL (5.7) / DalreVik Configuration Utility";
+            }
+            else if (File.Exists(MySQL57.iniFile64Bit))
+            {
+                iniFile = MySQL57.iniFile64Bit;
+                exeFile = MySQL57.exeFile64Bit;
+                MySQLVersion = "5.7";
+                MySQLServiceName = "MySQL57";
+                Text = "MySQL (5.7 - 64) / DalreVik Configuration Utility";
             }
             else if (File.Exists(MySQL50.iniFile64Bit))
             {
@@ -765,37 +773,44 @@ namespace MySQLConfigurator
                         if (iniFile.ToString().Contains("mysql846"))
                         {
                             MySQLVersion = "8.4.6";
+                            MySQLServiceName = "MySQL846";
                             exeFile = MySQL846.exeFile64Bit;
                         }
                         else if ((iniFile.ToString().Contains("Program Files\\MySQL\\MySQL Server 8.4") | iniFile.ToString().Contains("MySQL Server 8.4")))
                         {
                             MySQLVersion = "8.4";
+                            MySQLServiceName = "MySQL84";
                             exeFile = MySQL84.exeFile64Bit;
                         }
                         else if ((iniFile.ToString().Contains("Program Files\\MySQL\\MySQL Server 8.0") | iniFile.ToString().Contains("MySQL Server 8.0")))
                         {
                             MySQLVersion = "8.0";
+                            MySQLServiceName = "MySQL80";
                             exeFile = MySQL80.exeFile64Bit;
-                        }
-                        else if ((iniFile.ToString().Contains("Program Files (x86)\\MySQL\\MySQL Server 5.7") | iniFile.ToString().Contains("MySQL Server 5.7")))
-                        {
-                            MySQLVersion = "5.7";
-                            exeFile = Conversions.ToString(MySQL57.exeFile32Bit);
                         }
                         else if ((iniFile.ToString().Contains("Program Files\\MySQL\\MySQL Server 5.7")))
                         {
                             MySQLVersion = "5.7";
+                            MySQLServiceName = "MySQL57";
                             exeFile = MySQL57.exeFile64Bit;
                         }
-                        else if ((iniFile.ToString().Contains("Program Files (x86)\\MySQL\\MySQL Server 5.0") | iniFile.ToString().Contains("MySQL Server 5.0")))
+                        else if ((iniFile.ToString().Contains("Program Files (x86)\\MySQL\\MySQL Server 5.7") | iniFile.ToString().Contains("MySQL Server 5.7")))
                         {
-                            MySQLVersion = "5.0";
-                            exeFile = Conversions.ToString(MySQL50.exeFile32Bit);
+                            MySQLVersion = "5.7";
+                            MySQLServiceName = "MySQL57";
+                            exeFile = Conversions.ToString(MySQL57.exeFile32Bit);
                         }
                         else if ((iniFile.ToString().Contains("Program Files\\MySQL\\MySQL Server 5.0")))
                         {
                             MySQLVersion = "5.0";
+                            MySQLServiceName = "MySQL";
                             exeFile = MySQL50.exeFile64Bit;
+                        }
+                        else if ((iniFile.ToString().Contains("Program Files (x86)\\MySQL\\MySQL Server 5.0") | iniFile.ToString().Contains("MySQL Server 5.0")))
+                        {
+                            MySQLVersion = "5.0";
+                            MySQLServiceName = "MySQL";
+                            exeFile = Conversions.ToString(MySQL50.exeFile32Bit);
                         }
 
                         if (!File.Exists(exeFile))

@@ -66,8 +66,8 @@ namespace MySQLConfigurator.Tests
             }
         }
 
-        // A private field of Mono's Windows Forms, declared on the object's type or one of its bases.
-        private static object Field(object owner, string name)
+        // A private field (of Mono's Windows Forms or of the form), declared on the object's type or one of its bases.
+        public static object Field(object owner, string name)
         {
             for (var type = owner.GetType(); type != null; type = type.BaseType)
             {

@@ -69,6 +69,7 @@ namespace MySQLConfigurator.Tests
                 Assert.DoesNotContain(app.Boxes, b => b.StartsWith("Cannot find"));
                 Assert.True(app.Form.pnlOptions.Visible);
                 Assert.Equal("Not available in 8.4.6", app.Form.txtAdditionalMemPoolSize.Text);
+                Assert.Equal("MySQL846", FormDriver.Field(app.Form, "MySQLServiceName")); // not the start's "MySQL"
 
                 app.Browse(other);
                 Assert.Contains("No [mysqld] section. This doesn't appear to be a valid my.ini file.", app.Boxes);
@@ -77,6 +78,12 @@ namespace MySQLConfigurator.Tests
 
                 app.Browse(Install(folder, "MySQL Server 5.7", Ini84));
                 Assert.Contains(app.Boxes, b => b.StartsWith("Cannot find"));
+
+                // 64-bit 5.7: mysql.exe only at its known place (under Mono, one file in the working folder)
+                File.WriteAllText(Path.Combine(folder, @"C:\Program Files\MySQL\MySQL Server 5.7\bin\mysql.exe"), "");
+                app.Browse(Install(folder, @"Program Files\MySQL\MySQL Server 5.7", Ini84));
+                Assert.DoesNotContain(app.Boxes, b => b.StartsWith("Cannot find"));
+                Assert.Equal("MySQL57", FormDriver.Field(app.Form, "MySQLServiceName"));
             }
         }
 

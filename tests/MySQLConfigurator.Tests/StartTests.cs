@@ -32,5 +32,17 @@ namespace MySQLConfigurator.Tests
                 Assert.Equal("151", app.Form.txtMaxConnections.Text);
             }
         }
+
+        [Fact]
+        public void Job1_start_detects_the_default_8_4_install_and_its_service()
+        {
+            string folder = FormDriver.NewFolder();
+            File.WriteAllText(Path.Combine(folder, @"C:\ProgramData\MySQL\MySQL Server 8.4\my.ini"), "[mysqld]\r\n");
+            using (var app = new FormDriver(folder))
+            {
+                Assert.Equal("MySQL (8.4.6) / DalreVik Configuration Utility", app.Form.Text);
+                Assert.Equal("MySQL84", FormDriver.Field(app.Form, "MySQLServiceName"));
+            }
+        }
     }
 }
