@@ -253,7 +253,7 @@ namespace MySQLConfigurator
 
         private string Execute(string cmd, string args)
         {
-            var p = new Process();
+            using var p = new Process();
             var pstart = new ProcessStartInfo(cmd, args);
             pstart.UseShellExecute = false;
             pstart.RedirectStandardOutput = true;
@@ -281,6 +281,7 @@ namespace MySQLConfigurator
             var output = new StringBuilder();
             var error = new StringBuilder();
             var LogLocation = @"C:\ProgramData\DalreVik\MySQLConfiguratorError.log";
+            new FileInfo(LogLocation).Directory.Create();
 
             using (var process = new Process())
             {
