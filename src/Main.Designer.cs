@@ -281,7 +281,6 @@ namespace MySQLConfigurator
             var output = new StringBuilder();
             var error = new StringBuilder();
             var LogLocation = @"C:\ProgramData\DalreVik\MySQLConfiguratorError.log";
-            new FileInfo(LogLocation).Directory.Create();
 
             using (var process = new Process())
             {
@@ -319,6 +318,7 @@ namespace MySQLConfigurator
                         string logDetail =
                             $"[{DateTime.Now}] ERROR executing: {cmd} (arguments omitted){"\r\n"}" +
                             $"{errorText}{"\r\n"}";
+                        new FileInfo(LogLocation).Directory.Create();
                         File.AppendAllText(LogLocation, logDetail);
                     }
 
@@ -338,6 +338,7 @@ namespace MySQLConfigurator
                     string logDetail =
                         $"[{DateTime.Now}] EXCEPTION executing: {cmd} (arguments omitted){"\r\n"}" +
                         $"{ex.ToString()}{"\r\n"}";
+                    new FileInfo(LogLocation).Directory.Create();
                     File.AppendAllText(LogLocation, logDetail);
                     return -1;
                 }
