@@ -337,7 +337,7 @@ namespace MySQLConfigurator
                     // Log exception details (arguments may contain credentials)
                     string logDetail =
                         $"[{DateTime.Now}] EXCEPTION executing: {cmd} (arguments omitted){"\r\n"}" +
-                        $"{ex.ToString()}{"\r\n"}";
+                        $"{ex}{"\r\n"}";
                     new FileInfo(LogLocation).Directory.Create();
                     File.AppendAllText(LogLocation, logDetail);
                     return -1;
@@ -686,12 +686,12 @@ namespace MySQLConfigurator
         {
             // if MySQLVersion is empty ask for it
 
-            if (MySQLVersion.ToString().Length == 0)
+            if (MySQLVersion.Length == 0)
             {
                 MySQLVersion = Interaction.InputBox("What version of MySQL are you using?" + "\r\n\r\n" + "Supply one of the following : 8.4, 8.0, 5.7, Or 5.0", "MySQL Version", "");
-                if (MySQLVersion.ToString().Length > 0)
+                if (MySQLVersion.Length > 0)
                 {
-                    if ((Operators.CompareString(MySQLVersion.ToString(), "8.4", false) == 0) | (Operators.CompareString(MySQLVersion.ToString(), "8.0", false) == 0) | (Operators.CompareString(MySQLVersion.ToString(), "5.7", false) == 0) | (Operators.CompareString(MySQLVersion.ToString(), "5.0", false) == 0))
+                    if ((Operators.CompareString(MySQLVersion, "8.4", false) == 0) | (Operators.CompareString(MySQLVersion, "8.0", false) == 0) | (Operators.CompareString(MySQLVersion, "5.7", false) == 0) | (Operators.CompareString(MySQLVersion, "5.0", false) == 0))
                     {
                     }
                     else
@@ -710,7 +710,7 @@ namespace MySQLConfigurator
             {
                 txtMaxConnections.Text = "1900"; // same as 5.0 and 5.7
                 txtLogBufferSize.Text = "16M"; // note for 5.0 and 5.7 this was 7M
-                txtAdditionalMemPoolSize.Text = "Not available in " + MySQLVersion.ToString();
+                txtAdditionalMemPoolSize.Text = "Not available in " + MySQLVersion;
                 txtAdditionalMemPoolSize.Enabled = false;
                 txtBufferPoolSize.Text = "686M"; // same as 5.0 and 5.7
                 txtTmpTableSize.Text = "205M"; // same as 5.0 and 5.7
@@ -772,43 +772,43 @@ namespace MySQLConfigurator
                         iniFile = openFileDialog1.FileName;
                         string iniDir = Path.GetDirectoryName(iniFile);
                         ManuallySelectedIni = true;
-                        if (iniFile.ToString().Contains("mysql846"))
+                        if (iniFile.Contains("mysql846"))
                         {
                             MySQLVersion = "8.4.6";
                             MySQLServiceName = "MySQL846";
                             exeFile = MySQL846.exeFile64Bit;
                         }
-                        else if ((iniFile.ToString().Contains("Program Files\\MySQL\\MySQL Server 8.4") | iniFile.ToString().Contains("MySQL Server 8.4")))
+                        else if ((iniFile.Contains("Program Files\\MySQL\\MySQL Server 8.4") | iniFile.Contains("MySQL Server 8.4")))
                         {
                             MySQLVersion = "8.4";
                             MySQLServiceName = "MySQL84";
                             exeFile = MySQL84.exeFile64Bit;
                         }
-                        else if ((iniFile.ToString().Contains("Program Files\\MySQL\\MySQL Server 8.0") | iniFile.ToString().Contains("MySQL Server 8.0")))
+                        else if ((iniFile.Contains("Program Files\\MySQL\\MySQL Server 8.0") | iniFile.Contains("MySQL Server 8.0")))
                         {
                             MySQLVersion = "8.0";
                             MySQLServiceName = "MySQL80";
                             exeFile = MySQL80.exeFile64Bit;
                         }
-                        else if ((iniFile.ToString().Contains("Program Files\\MySQL\\MySQL Server 5.7")))
+                        else if ((iniFile.Contains("Program Files\\MySQL\\MySQL Server 5.7")))
                         {
                             MySQLVersion = "5.7";
                             MySQLServiceName = "MySQL57";
                             exeFile = MySQL57.exeFile64Bit;
                         }
-                        else if ((iniFile.ToString().Contains("Program Files (x86)\\MySQL\\MySQL Server 5.7") | iniFile.ToString().Contains("MySQL Server 5.7")))
+                        else if ((iniFile.Contains("Program Files (x86)\\MySQL\\MySQL Server 5.7") | iniFile.Contains("MySQL Server 5.7")))
                         {
                             MySQLVersion = "5.7";
                             MySQLServiceName = "MySQL57";
                             exeFile = Conversions.ToString(MySQL57.exeFile32Bit);
                         }
-                        else if ((iniFile.ToString().Contains("Program Files\\MySQL\\MySQL Server 5.0")))
+                        else if ((iniFile.Contains("Program Files\\MySQL\\MySQL Server 5.0")))
                         {
                             MySQLVersion = "5.0";
                             MySQLServiceName = "MySQL";
                             exeFile = MySQL50.exeFile64Bit;
                         }
-                        else if ((iniFile.ToString().Contains("Program Files (x86)\\MySQL\\MySQL Server 5.0") | iniFile.ToString().Contains("MySQL Server 5.0")))
+                        else if ((iniFile.Contains("Program Files (x86)\\MySQL\\MySQL Server 5.0") | iniFile.Contains("MySQL Server 5.0")))
                         {
                             MySQLVersion = "5.0";
                             MySQLServiceName = "MySQL";
@@ -834,7 +834,7 @@ namespace MySQLConfigurator
                                 exeFile = "";
                             }
                         }
-                        if (exeFile.ToString().Length == 0)
+                        if (exeFile.Length == 0)
                         {
                             _ = MessageBox.Show("Cannot find " + exeFile, "DalreVik", MessageBoxButtons.OK);
                         }
@@ -849,7 +849,7 @@ namespace MySQLConfigurator
             }
             catch (Exception ex)
             {
-                _ = Interaction.MsgBox("Error Browsing : MySQLVersion : " + MySQLVersion.ToString() + ",exeFile : " + exeFile.ToString() + ",iniFile : " + iniFile.ToString());
+                _ = Interaction.MsgBox("Error Browsing : MySQLVersion : " + MySQLVersion + ",exeFile : " + exeFile + ",iniFile : " + iniFile);
             }
         }
 
