@@ -4,7 +4,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 
@@ -48,7 +47,7 @@ namespace MySQLConfigurator
             public string iniFile64Bit;
             public string iniFile32Bit;
             public string exeFile64Bit;
-            public object exeFile32Bit;
+            public string exeFile32Bit;
             public string sql_mode;
         }
 
@@ -185,7 +184,7 @@ namespace MySQLConfigurator
 
             if (MySQLVersion == "8.0" || MySQLVersion == "8.4" || MySQLVersion == "8.4.6")
             {
-                result = Conversions.ToString(ExecuteWithFeedback(exeFile, args));
+                result = ExecuteWithFeedback(exeFile, args).ToString();
                 if (result.Trim() != "0")
                 {
                     rslt = false;
@@ -440,7 +439,7 @@ namespace MySQLConfigurator
             else if (File.Exists(MySQL57.iniFile32Bit))
             {
                 iniFile = MySQL57.iniFile32Bit;
-                exeFile = Conversions.ToString(MySQL57.exeFile32Bit);
+                exeFile = MySQL57.exeFile32Bit;
                 MySQLVersion = "5.7";
                 MySQLServiceName = "MySQL57";
                 Text = "MySQL (5.7) / DalreVik Configuration Utility";
@@ -464,7 +463,7 @@ namespace MySQLConfigurator
             else if (File.Exists(MySQL50.iniFile32Bit))
             {
                 iniFile = MySQL50.iniFile32Bit;
-                exeFile = Conversions.ToString(MySQL50.exeFile32Bit);
+                exeFile = MySQL50.exeFile32Bit;
                 MySQLVersion = "5.0";
                 MySQLServiceName = "MySQL";
                 Text = "MySQL (5.0) / DalreVik Configuration Utility";
@@ -483,7 +482,7 @@ namespace MySQLConfigurator
                 _ = MessageBox.Show("Cannot find " + exeFile, "DalreVik", MessageBoxButtons.OK);
             }
 
-            myFirewallProfile = (FirewallProfile)FetchFirewallProfile();
+            myFirewallProfile = FetchFirewallProfile();
             LoadPage();
         }
 
@@ -606,7 +605,7 @@ namespace MySQLConfigurator
         private void WriteINIFile()
         {
             // create a backup of my.ini first
-            File.Copy(iniFile, iniFile + "." + Conversions.ToString(System.Environment.TickCount) + ".bak");
+            File.Copy(iniFile, iniFile + "." + System.Environment.TickCount + ".bak");
 
             var mysqlini = new IniFile(iniFile);
             mysqlini.IniWriteValue("mysqld", "max_connections", txtMaxConnections.Text.Trim());
@@ -800,7 +799,7 @@ namespace MySQLConfigurator
                         {
                             MySQLVersion = "5.7";
                             MySQLServiceName = "MySQL57";
-                            exeFile = Conversions.ToString(MySQL57.exeFile32Bit);
+                            exeFile = MySQL57.exeFile32Bit;
                         }
                         else if ((iniFile.Contains("Program Files\\MySQL\\MySQL Server 5.0")))
                         {
@@ -812,7 +811,7 @@ namespace MySQLConfigurator
                         {
                             MySQLVersion = "5.0";
                             MySQLServiceName = "MySQL";
-                            exeFile = Conversions.ToString(MySQL50.exeFile32Bit);
+                            exeFile = MySQL50.exeFile32Bit;
                         }
 
                         if (!File.Exists(exeFile))
@@ -853,13 +852,13 @@ namespace MySQLConfigurator
             }
         }
 
-        private object FetchFirewallProfile()
+        private FirewallProfile FetchFirewallProfile()
         {
-            object rslt;
+            FirewallProfile rslt;
             try
             {
-                var fwPolicy2 = RuntimeHelpers.GetObjectValue(Interaction.CreateObject("HNetCfg.FwPolicy2", ""));
-                object currentProfileTypes = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(fwPolicy2, null, "CurrentProfileTypes", new object[] { }, null, null, null));
+                var fwPolicy2 = Interaction.CreateObject("HNetCfg.FwPolicy2", "");
+                object currentProfileTypes = NewLateBinding.LateGet(fwPolicy2, null, "CurrentProfileTypes", new object[] { }, null, null, null);
                 var firewallStatusRec = new FirewallProfile();
                 if (Conversions.ToBoolean(Operators.AndObject(currentProfileTypes, 1)) && Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(fwPolicy2, null, "FirewallEnabled", new object[] { 1 }, null, null, null), true, false))
                 {
