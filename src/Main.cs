@@ -307,7 +307,7 @@ namespace MySQLConfigurator
                     {
                         // Show clean message to user
                         _ = MessageBox.Show(
-                            $"❌ Command failed:{"\r\n"}{errorText}",
+                            $"❌ Command failed:\r\n{errorText}",
                             "MySQL Command Error",
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Error
@@ -315,8 +315,8 @@ namespace MySQLConfigurator
 
                         // Log the error detail (arguments may contain credentials)
                         string logDetail =
-                            $"[{DateTime.Now}] ERROR executing: {cmd} (arguments omitted){"\r\n"}" +
-                            $"{errorText}{"\r\n"}";
+                            $"[{DateTime.Now}] ERROR executing: {cmd} (arguments omitted)\r\n" +
+                            $"{errorText}\r\n";
                         new FileInfo(LogLocation).Directory.Create();
                         File.AppendAllText(LogLocation, logDetail);
                     }
@@ -327,7 +327,7 @@ namespace MySQLConfigurator
                 {
                     // Show concise error to user
                     _ = MessageBox.Show(
-                        $"❌ Process execution error:{"\r\n"}{ex.Message}",
+                        $"❌ Process execution error:\r\n{ex.Message}",
                         "Execution Error",
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Error
@@ -335,8 +335,8 @@ namespace MySQLConfigurator
 
                     // Log exception details (arguments may contain credentials)
                     string logDetail =
-                        $"[{DateTime.Now}] EXCEPTION executing: {cmd} (arguments omitted){"\r\n"}" +
-                        $"{ex}{"\r\n"}";
+                        $"[{DateTime.Now}] EXCEPTION executing: {cmd} (arguments omitted)\r\n" +
+                        $"{ex}\r\n";
                     new FileInfo(LogLocation).Directory.Create();
                     File.AppendAllText(LogLocation, logDetail);
                     return -1;
@@ -574,7 +574,7 @@ namespace MySQLConfigurator
             txtMaxPacketSize.Text = mysqlini.IniReadValue("mysqld", "max_allowed_packet");
             if (txtMaxPacketSize.Text == "")
             {
-                if (MySQLVersion == "5.0" | MySQLVersion == "5.7")
+                if (MySQLVersion == "5.0" || MySQLVersion == "5.7")
                 {
                     txtMaxPacketSize.Text = "1048576";                    
                 }
@@ -690,7 +690,7 @@ namespace MySQLConfigurator
                 MySQLVersion = Interaction.InputBox("What version of MySQL are you using?" + "\r\n\r\n" + "Supply one of the following : 8.4, 8.0, 5.7, Or 5.0", "MySQL Version", "");
                 if (MySQLVersion.Length > 0)
                 {
-                    if ((Operators.CompareString(MySQLVersion, "8.4", false) == 0) | (Operators.CompareString(MySQLVersion, "8.0", false) == 0) | (Operators.CompareString(MySQLVersion, "5.7", false) == 0) | (Operators.CompareString(MySQLVersion, "5.0", false) == 0))
+                    if (MySQLVersion == "8.4" || MySQLVersion == "8.0" || MySQLVersion == "5.7" || MySQLVersion == "5.0")
                     {
                     }
                     else
@@ -777,37 +777,37 @@ namespace MySQLConfigurator
                             MySQLServiceName = "MySQL846";
                             exeFile = MySQL846.exeFile64Bit;
                         }
-                        else if ((iniFile.Contains("Program Files\\MySQL\\MySQL Server 8.4") | iniFile.Contains("MySQL Server 8.4")))
+                        else if (iniFile.Contains("Program Files\\MySQL\\MySQL Server 8.4") || iniFile.Contains("MySQL Server 8.4"))
                         {
                             MySQLVersion = "8.4";
                             MySQLServiceName = "MySQL84";
                             exeFile = MySQL84.exeFile64Bit;
                         }
-                        else if ((iniFile.Contains("Program Files\\MySQL\\MySQL Server 8.0") | iniFile.Contains("MySQL Server 8.0")))
+                        else if (iniFile.Contains("Program Files\\MySQL\\MySQL Server 8.0") || iniFile.Contains("MySQL Server 8.0"))
                         {
                             MySQLVersion = "8.0";
                             MySQLServiceName = "MySQL80";
                             exeFile = MySQL80.exeFile64Bit;
                         }
-                        else if ((iniFile.Contains("Program Files\\MySQL\\MySQL Server 5.7")))
+                        else if (iniFile.Contains("Program Files\\MySQL\\MySQL Server 5.7"))
                         {
                             MySQLVersion = "5.7";
                             MySQLServiceName = "MySQL57";
                             exeFile = MySQL57.exeFile64Bit;
                         }
-                        else if ((iniFile.Contains("Program Files (x86)\\MySQL\\MySQL Server 5.7") | iniFile.Contains("MySQL Server 5.7")))
+                        else if (iniFile.Contains("Program Files (x86)\\MySQL\\MySQL Server 5.7") || iniFile.Contains("MySQL Server 5.7"))
                         {
                             MySQLVersion = "5.7";
                             MySQLServiceName = "MySQL57";
                             exeFile = MySQL57.exeFile32Bit;
                         }
-                        else if ((iniFile.Contains("Program Files\\MySQL\\MySQL Server 5.0")))
+                        else if (iniFile.Contains("Program Files\\MySQL\\MySQL Server 5.0"))
                         {
                             MySQLVersion = "5.0";
                             MySQLServiceName = "MySQL";
                             exeFile = MySQL50.exeFile64Bit;
                         }
-                        else if ((iniFile.Contains("Program Files (x86)\\MySQL\\MySQL Server 5.0") | iniFile.Contains("MySQL Server 5.0")))
+                        else if (iniFile.Contains("Program Files (x86)\\MySQL\\MySQL Server 5.0") || iniFile.Contains("MySQL Server 5.0"))
                         {
                             MySQLVersion = "5.0";
                             MySQLServiceName = "MySQL";
