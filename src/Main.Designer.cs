@@ -1,4 +1,3 @@
-using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -78,7 +77,7 @@ namespace MySQLConfigurator
             ((ISupportInitialize)PictureBox1).BeginInit();
             pnlValues.SuspendLayout();
             SuspendLayout();
-            btnRestartMySQL.Font = new System.Drawing.Font("Microsoft Sans Serif", 12f, (System.Drawing.FontStyle)(System.Drawing.FontStyle.Bold), System.Drawing.GraphicsUnit.Point, (byte)(0));
+            btnRestartMySQL.Font = new System.Drawing.Font("Microsoft Sans Serif", 12f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
             btnRestartMySQL.Location = new Point(387, 351);
             btnRestartMySQL.Name = "btnRestartMySQL";
             btnRestartMySQL.Size = new Size(269, 63);
@@ -157,7 +156,7 @@ namespace MySQLConfigurator
             txtRootPassword.Size = new Size(166, 20);
             txtRootPassword.TabIndex = 31;
             txtRootPassword.UseSystemPasswordChar = true;
-            Label18.Font = new System.Drawing.Font("Microsoft Sans Serif", 11f, (System.Drawing.FontStyle)(System.Drawing.FontStyle.Bold), System.Drawing.GraphicsUnit.Point, (byte)(0));
+            Label18.Font = new System.Drawing.Font("Microsoft Sans Serif", 11f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
             Label18.Location = new Point(110, 351);
             Label18.Name = "Label18";
             Label18.Size = new Size(271, 44);
@@ -165,7 +164,7 @@ namespace MySQLConfigurator
             Label18.Text = "Please enter your MySQL Server ROOT password";
             chkWindowsFirewall.Checked = true;
             chkWindowsFirewall.CheckState = CheckState.Checked;
-            chkWindowsFirewall.Font = new System.Drawing.Font("Microsoft Sans Serif", 10f, (System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular), System.Drawing.GraphicsUnit.Point, (byte)(0));
+            chkWindowsFirewall.Font = new System.Drawing.Font("Microsoft Sans Serif", 10f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             chkWindowsFirewall.Location = new Point(112, 276);
             chkWindowsFirewall.Name = "chkWindowsFirewall";
             chkWindowsFirewall.Size = new Size(439, 62);
@@ -278,7 +277,7 @@ namespace MySQLConfigurator
             btnManualEdit.Text = "Manual Edit";
             btnManualEdit.UseVisualStyleBackColor = true;
             btnSetRecommendedValue.BackColor = Color.Lime;
-            btnSetRecommendedValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, (System.Drawing.FontStyle)(System.Drawing.FontStyle.Bold), System.Drawing.GraphicsUnit.Point, (byte)(0));
+            btnSetRecommendedValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
             btnSetRecommendedValue.Location = new Point(106, 10);
             btnSetRecommendedValue.Name = "btnSetRecommendedValue";
             btnSetRecommendedValue.Size = new Size(152, 41);
@@ -310,7 +309,7 @@ namespace MySQLConfigurator
             Label13.TabIndex = 13;
             Label13.Text = "In a normal installation this file is called \"MY.INI\" and is located in your MySQL Server Program Folder";
             Label15.BackColor = Color.FromArgb(255, 255, 128);
-            Label15.Font = new System.Drawing.Font("Microsoft Sans Serif", 10f, (System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular), System.Drawing.GraphicsUnit.Point, (byte)(0));
+            Label15.Font = new System.Drawing.Font("Microsoft Sans Serif", 10f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             Label15.Location = new Point(24, 15);
             Label15.Name = "Label15";
             Label15.Padding = new Padding(5);
@@ -321,7 +320,7 @@ namespace MySQLConfigurator
             TimerStartup.Interval = 500;
             lblWindowsFirewallState.BackColor = Color.Red;
             lblWindowsFirewallState.BorderStyle = BorderStyle.FixedSingle;
-            lblWindowsFirewallState.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, (System.Drawing.FontStyle)(System.Drawing.FontStyle.Bold), System.Drawing.GraphicsUnit.Point, (byte)(0));
+            lblWindowsFirewallState.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
             lblWindowsFirewallState.ForeColor = Color.White;
             lblWindowsFirewallState.Location = new Point(540, 282);
             lblWindowsFirewallState.Name = "lblWindowsFirewallState";
