@@ -3,7 +3,6 @@ using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
@@ -274,7 +273,7 @@ namespace MySQLConfigurator
             return stdoutOutput + stderrOutput;
         }
 
-        // ✅ Run a command and provide detailed feedback + logging
+        // Run a command and provide detailed feedback + logging
         private int ExecuteWithFeedback(string cmd, string args)
         {
             var output = new StringBuilder();
