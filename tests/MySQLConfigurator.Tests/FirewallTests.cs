@@ -4,7 +4,7 @@ using Xunit;
 
 namespace MySQLConfigurator.Tests
 {
-    // Job 7: the startup firewall check, with the HNetCfg.FwPolicy2 stand-in built beside the tests.
+    // The startup firewall check, with the HNetCfg.FwPolicy2 stand-in built beside the tests.
     public class FirewallTests
     {
         private static FormDriver StartWith(string profiles, string enabled)
@@ -29,7 +29,7 @@ namespace MySQLConfigurator.Tests
         }
 
         [Fact]
-        public void Job7_startup_check_warns_of_the_public_profile_and_shows_a_firewall_that_is_off()
+        public void Startup_check_warns_of_the_public_profile_and_shows_a_firewall_that_is_off()
         {
             using (var app = StartWith("4", null))
             {

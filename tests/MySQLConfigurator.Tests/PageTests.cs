@@ -4,7 +4,7 @@ using Xunit;
 
 namespace MySQLConfigurator.Tests
 {
-    // Jobs 2 to 5 and 6a: my.ini read into the page and written back through IniFile.
+    // my.ini read into the page and written back through IniFile.
     public class PageTests
     {
         private const string Ini50 =
@@ -32,7 +32,7 @@ namespace MySQLConfigurator.Tests
         }
 
         [Fact]
-        public void Job3_page_shows_the_mysqld_settings_of_my_ini()
+        public void Page_shows_the_mysqld_settings_of_my_ini()
         {
             string folder = FormDriver.NewFolder();
             string ini50 = Install(folder, "MySQL Server 5.0", Ini50 + "skip-name-resolve\r\n");
@@ -58,7 +58,7 @@ namespace MySQLConfigurator.Tests
         }
 
         [Fact]
-        public void Job2_browse_takes_version_and_mysql_exe_from_the_path_and_refuses_a_file_without_mysqld()
+        public void Browse_takes_version_and_mysql_exe_from_the_path_and_refuses_a_file_without_mysqld()
         {
             string folder = FormDriver.NewFolder();
             string ini846 = Install(folder, "mysql846", Ini84, "true");
@@ -88,7 +88,7 @@ namespace MySQLConfigurator.Tests
         }
 
         [Fact]
-        public void Job4_manual_edit_unlocks_the_values()
+        public void Manual_edit_unlocks_the_values()
         {
             string folder = FormDriver.NewFolder();
             using (var app = new FormDriver(folder))
@@ -101,7 +101,7 @@ namespace MySQLConfigurator.Tests
         }
 
         [Fact]
-        public void Job5_set_recommended_values_for_8x_and_5x()
+        public void Set_recommended_values_for_8x_and_5x()
         {
             string folder = FormDriver.NewFolder();
             using (var app = new FormDriver(folder))
@@ -125,7 +125,7 @@ namespace MySQLConfigurator.Tests
         }
 
         [Fact]
-        public void Job6a_save_writes_my_ini_beside_a_bak_copy_and_adds_and_removes_skip_name_resolve()
+        public void Save_writes_my_ini_beside_a_bak_copy_and_adds_and_removes_skip_name_resolve()
         {
             string folder = FormDriver.NewFolder();
             string ini = Install(folder, "MySQL Server 5.0", Ini50, AccessDenied);

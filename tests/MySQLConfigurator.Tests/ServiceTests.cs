@@ -3,7 +3,7 @@ using Xunit;
 
 namespace MySQLConfigurator.Tests
 {
-    // Job 6b to 6e: save and restart against a stand-in install whose server is Debian's MariaDB.
+    // Save and restart against a stand-in install whose server is Debian's MariaDB.
     public class ServiceTests
     {
         private static FormDriver SaveRecommended(StandInInstall install, string password, bool firewall = true)
@@ -19,7 +19,7 @@ namespace MySQLConfigurator.Tests
         }
 
         [Fact]
-        public void Job6_save_restarts_the_server_opens_the_firewall_and_lets_root_connect_remotely()
+        public void Save_restarts_the_server_opens_the_firewall_and_lets_root_connect_remotely()
         {
             using (var install = new StandInInstall("mysql846", 3317))
             using (var app = SaveRecommended(install, StandInInstall.Password))
@@ -32,7 +32,7 @@ namespace MySQLConfigurator.Tests
         }
 
         [Fact]
-        public void Job6e_save_on_5_7_grants_remote_root_with_identified_by()
+        public void Save_on_5_7_grants_remote_root_with_identified_by()
         {
             using (var install = new StandInInstall("MySQL Server 5.7", 3318))
             using (var app = SaveRecommended(install, StandInInstall.Password))
@@ -43,7 +43,7 @@ namespace MySQLConfigurator.Tests
         }
 
         [Fact]
-        public void Job6b_a_wrong_password_stops_before_the_restart_and_an_empty_one_before_my_ini()
+        public void A_wrong_password_stops_before_the_restart_and_an_empty_one_before_my_ini()
         {
             using (var install = new StandInInstall("mysql846", 3319))
             {
@@ -66,7 +66,7 @@ namespace MySQLConfigurator.Tests
         }
 
         [Fact]
-        public void Job6d_an_unticked_firewall_box_deletes_the_rule_and_adds_none()
+        public void An_unticked_firewall_box_deletes_the_rule_and_adds_none()
         {
             using (var install = new StandInInstall("mysql846", 3320))
             {

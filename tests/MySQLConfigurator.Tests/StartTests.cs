@@ -6,7 +6,7 @@ namespace MySQLConfigurator.Tests
     public class StartTests
     {
         [Fact]
-        public void Job1_start_without_install_asks_for_my_ini()
+        public void Start_without_install_asks_for_my_ini()
         {
             using (var app = new FormDriver(FormDriver.NewFolder()))
             {
@@ -17,7 +17,7 @@ namespace MySQLConfigurator.Tests
         }
 
         [Fact]
-        public void Job1_start_detects_the_custom_mysql846_install()
+        public void Start_detects_the_custom_mysql846_install()
         {
             // Under Mono a relative path with backslashes names one file in the working folder.
             string folder = FormDriver.NewFolder();
@@ -34,7 +34,7 @@ namespace MySQLConfigurator.Tests
         }
 
         [Fact]
-        public void Job1_start_detects_the_default_8_4_install_and_its_service()
+        public void Start_detects_the_default_8_4_install_and_its_service()
         {
             string folder = FormDriver.NewFolder();
             File.WriteAllText(Path.Combine(folder, @"C:\ProgramData\MySQL\MySQL Server 8.4\my.ini"), "[mysqld]\r\n");
