@@ -10,24 +10,24 @@ namespace MySQLConfigurator
     {
         private readonly string path;
 
-        public IniFile(string INIPath)
+        public IniFile(string iniPath)
         {
-            path = INIPath;
+            path = iniPath;
         }
 
-        public void IniWriteValue(string Section, string Key, string Value)
+        public void IniWriteValue(string section, string key, string value)
         {
             var lines = File.ReadAllLines(path).ToList();
-            int start = FindSection(lines, Section);
+            int start = FindSection(lines, section);
             if (start < 0)
             {
-                lines.Add("[" + Section + "]");
-                lines.Add(Key + "=" + Value);
+                lines.Add("[" + section + "]");
+                lines.Add(key + "=" + value);
             }
             else
             {
                 int end = SectionEnd(lines, start);
-                int keyLine = FindKey(lines, start, end, Key);
+                int keyLine = FindKey(lines, start, end, key);
                 if (keyLine < 0)
                 {
                     // add after the section's last setting, before any blank lines that close it
@@ -36,27 +36,27 @@ namespace MySQLConfigurator
                         end--;
                     }
 
-                    lines.Insert(end, Key + "=" + Value);
+                    lines.Insert(end, key + "=" + value);
                 }
                 else
                 {
-                    lines[keyLine] = Key + "=" + Value;
+                    lines[keyLine] = key + "=" + value;
                 }
             }
 
             File.WriteAllText(path, string.Join("\r\n", lines) + "\r\n");
         }
 
-        public string IniReadValue(string Section, string Key)
+        public string IniReadValue(string section, string key)
         {
             var lines = File.ReadAllLines(path).ToList();
-            int start = FindSection(lines, Section);
+            int start = FindSection(lines, section);
             if (start < 0)
             {
                 return "";
             }
 
-            int keyLine = FindKey(lines, start, SectionEnd(lines, start), Key);
+            int keyLine = FindKey(lines, start, SectionEnd(lines, start), key);
             if (keyLine < 0)
             {
                 return "";
@@ -67,9 +67,9 @@ namespace MySQLConfigurator
             return equals < 0 ? "" : line.Substring(equals + 1).Trim();
         }
 
-        private static int FindSection(List<string> lines, string Section)
+        private static int FindSection(List<string> lines, string section)
         {
-            return lines.FindIndex(l => string.Equals(l.Trim(), "[" + Section + "]", StringComparison.OrdinalIgnoreCase));
+            return lines.FindIndex(l => string.Equals(l.Trim(), "[" + section + "]", StringComparison.OrdinalIgnoreCase));
         }
 
         private static int SectionEnd(List<string> lines, int start)
@@ -78,12 +78,12 @@ namespace MySQLConfigurator
             return end < 0 ? lines.Count : end;
         }
 
-        private static int FindKey(List<string> lines, int start, int end, string Key)
+        private static int FindKey(List<string> lines, int start, int end, string key)
         {
             for (int i = start + 1; i < end; i++)
             {
                 string name = lines[i].Split('=')[0].Trim();
-                if (string.Equals(name, Key, StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(name, key, StringComparison.OrdinalIgnoreCase))
                 {
                     return i;
                 }
